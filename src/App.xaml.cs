@@ -1,0 +1,22 @@
+/*
+ * Declares the application class and the version string read by the about window and the support
+ * e-mail.
+ */
+using System.Windows;
+
+namespace PasGen
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+        public static string Version
+        {
+            get
+            {
+                return "5.43";
+            }
+        }
+    }
+}

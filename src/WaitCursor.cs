@@ -1,0 +1,26 @@
+/*
+ * Shows the wait cursor for the life of a using block: the constructor saves the current override
+ * cursor and sets the wait cursor, and Dispose restores the saved one.
+ */
+using System;
+using System.Windows.Input;
+
+namespace PasGen
+{
+    public class WaitCursor : IDisposable
+    {
+        private Cursor _previousCursor;
+
+        public WaitCursor()
+        {
+            _previousCursor = Mouse.OverrideCursor;
+
+            Mouse.OverrideCursor = Cursors.Wait;
+        }
+
+        public void Dispose()
+        {
+            Mouse.OverrideCursor = _previousCursor;
+        }
+    }
+}
