@@ -11,6 +11,9 @@ namespace PasGen
     /// </summary>
     public partial class App : Application
     {
+        /// <summary>
+        /// Fixed text returned on every call; change it here by hand.
+        /// </summary>
         public static string Version
         {
             get

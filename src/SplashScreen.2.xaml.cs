@@ -9,7 +9,7 @@ namespace PasGen
     /// This is our application Splashscreen. It is used to provide the user with visual feedback while our app
     /// gets ready for prime-time! :)
     /// </summary>
-    internal class SplashScreen : Window
+    internal partial class SplashScreen : Window
     {
         Image _image = new Image();
 
@@ -57,11 +57,5 @@ namespace PasGen
             }
             catch (Exception) { }
         }
-
-        internal static ImageSource doGetImageSourceFromResource(string psAssemblyName, string psResourceName)
-        {
-            Uri u = new Uri("pack://application:,,,/" + psAssemblyName + ";component/" + psResourceName, UriKind.RelativeOrAbsolute);
-            return System.Windows.Media.Imaging.BitmapFrame.Create(u);
-        }//doGetImageSourceFromResource
     }
 }

@@ -13,6 +13,7 @@ namespace PasGen
 
         public WaitCursor()
         {
+            // Saved so nested WaitCursor scopes restore the outer override instead of clearing it.
             _previousCursor = Mouse.OverrideCursor;
 
             Mouse.OverrideCursor = Cursors.Wait;
@@ -20,6 +21,8 @@ namespace PasGen
 
         public void Dispose()
         {
+            // Restores rather than nulls, so disposing an inner scope leaves an outer wait cursor
+            // in place.
             Mouse.OverrideCursor = _previousCursor;
         }
     }

@@ -12,14 +12,9 @@ namespace PasGen
     /// This class includes static method to generate correct
     /// https addresses of the product web-site
     /// </summary>
-    internal class WebsiteLinks
+    internal partial class WebsiteLinks
     {
         private static string PasgenId = "pasgen5";
-
-        public static void PurchaseLicense(string source)
-        {
-            Process.Start("https://www.vendor.example/checkout.html?product=pasgen&utm_source=" + PasgenId + "&utm_medium=buy-now&utm_content=" + source);
-        }
 
         public static void PasgenHomepage(string source)
         {
