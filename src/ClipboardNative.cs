@@ -28,7 +28,7 @@ namespace PasGen
         [DllImport("user32.dll")]
         static extern IntPtr SetClipboardData(uint uFormat, IntPtr data);
 
-        [DllImport("kernel.dll")]
+        [DllImport("kernel32.dll")]
         static extern uint GetLastError();
 
         private const uint CF_UNICODETEXT = 13;
