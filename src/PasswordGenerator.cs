@@ -45,15 +45,21 @@ namespace PasGen
             if (quantity < 1)
                 throw new ArgumentException("The number of passwords must be at least 1.");
 
+            string letters = (UseUpper ? UpperSet : "") + (UseLower ? LowerSet : "");
+            string others = (UseNumbers ? NumberSet : "") + (UseSpecial ? SpecialSet : "") + (UseCustom ? CustomSet ?? "" : "");
+            string pool = Pool(letters, others);
+            string consonants = Pool(letters.Where(c => Vowels.IndexOf(Char.ToLowerInvariant(c)) < 0));
+            string vowels = Pool(letters.Where(c => Vowels.IndexOf(Char.ToLowerInvariant(c)) >= 0));
+            string otherPool = Pool(others);
+
             var passwords = new List<string>();
             for (int i = 0; i < quantity; i++)
-                passwords.Add(UsePronouncing ? MakePronounceable(length) : MakePlain(length));
+                passwords.Add(UsePronouncing ? MakePronounceable(length, consonants, vowels, otherPool) : MakePlain(length, pool));
             return passwords;
         }
 
-        private string MakePlain(int length)
+        private string MakePlain(int length, string pool)
         {
-            string pool = Pool(UseUpper ? UpperSet : "", UseLower ? LowerSet : "", OtherSets());
             var password = new StringBuilder();
             for (int i = 0; i < length; i++)
                 password.Append(Pick(pool));
@@ -62,15 +68,11 @@ namespace PasGen
 
         /// <summary>
         /// Letters alternate consonant and vowel, starting with a consonant, in the chosen cases;
-        /// then the other characters are put in at random places.
+        /// then PronouncingValue characters from the other sets are put in at random places.
         /// </summary>
-        private string MakePronounceable(int length)
+        private string MakePronounceable(int length, string consonants, string vowels, string otherPool)
         {
             int others = Math.Min(Math.Max(PronouncingValue, 0), length);
-            string letters = (UseUpper ? UpperSet : "") + (UseLower ? LowerSet : "");
-            string vowels = Pool(letters.Where(c => Vowels.IndexOf(Char.ToLowerInvariant(c)) >= 0));
-            string consonants = Pool(letters.Where(c => Vowels.IndexOf(Char.ToLowerInvariant(c)) < 0));
-            string otherPool = Pool(OtherSets());
 
             var password = new StringBuilder();
             for (int i = 0; i < length - others; i++)
@@ -78,11 +80,6 @@ namespace PasGen
             for (int i = 0; i < others; i++)
                 password.Insert(Next(password.Length + 1), Pick(otherPool));
             return password.ToString();
-        }
-
-        private string OtherSets()
-        {
-            return (UseNumbers ? NumberSet : "") + (UseSpecial ? SpecialSet : "") + (UseCustom ? CustomSet ?? "" : "");
         }
 
         private string Pool(params IEnumerable<char>[] sets)
