@@ -48,9 +48,10 @@ namespace PasGen
 
         public static bool CopyTextToClipboard(string text, Window wndOwner = null)
         {
+            var opened = false;
             try
             {
-                if (!OpenClipboard(GetSafeHwnd(wndOwner)))
+                if (!(opened = OpenClipboard(GetSafeHwnd(wndOwner))))
                     return false;
 
                 // The existing clipboard contents are cleared only when an owner window was given.
@@ -65,9 +66,8 @@ namespace PasGen
                 if (rtnval == IntPtr.Zero)
                 {
                     var err = GetLastError();
+                    Marshal.FreeHGlobal(global);
                 }
-
-                CloseClipboard();
 
                 // Returns true only when SetClipboardData returned a handle; a failed open or any
                 // exception gives false.
@@ -76,6 +76,11 @@ namespace PasGen
             catch (Exception ex)
             {
                 return false;
+            }
+            finally
+            {
+                if (opened)
+                    CloseClipboard();
             }
         }
     }
