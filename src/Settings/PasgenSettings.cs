@@ -22,13 +22,13 @@ namespace PasGen.Settings {
 
         public int MainWindowWidth {
             get {
-                var aInt = GetInt("MainWindowWidth");
+                var stored = GetInt("MainWindowWidth");
                 // A stored width under 100 is treated as unusable and replaced by 650, the same
                 // value the constructor seeds; a stored 80 yields 650, a stored 100 is kept.
-                if (aInt < 100) {
+                if (stored < 100) {
                     return 650;
                 }
-                return aInt;
+                return stored;
             }
             set {
                 this.SetValue("MainWindowWidth", value);
@@ -37,14 +37,14 @@ namespace PasGen.Settings {
         
         public int MainWindowLeft {
             get {
-                var aInt = GetInt("MainWindowLeft");
+                var stored = GetInt("MainWindowLeft");
                 // Only positions below -2000 are reset to 0; negative values down to -2000 pass
                 // through so a window on a monitor left of or above the primary one keeps its
                 // place.
-                if (aInt < -2000) {
+                if (stored < -2000) {
                     return 0;
                 }
-                return aInt;
+                return stored;
             }
             set {
                 this.SetValue("MainWindowLeft", value);
@@ -53,13 +53,13 @@ namespace PasGen.Settings {
 
         public int MainWindowTop {
             get {
-                var aInt = GetInt("MainWindowTop");
+                var stored = GetInt("MainWindowTop");
                 // Same -2000 floor as MainWindowLeft, so a window on a monitor above the primary
                 // keeps its place.
-                if (aInt < -2000) {
+                if (stored < -2000) {
                     return 0;
                 }
-                return aInt;
+                return stored;
             }
             set {
                 this.SetValue("MainWindowTop", value);
@@ -68,12 +68,12 @@ namespace PasGen.Settings {
 
         public int MainWindowHeight {
             get {
-                var aInt = GetInt("MainWindowHeight");
+                var stored = GetInt("MainWindowHeight");
                 // A stored height under 100 falls back to 560, matching the seeded default.
-                if (aInt < 100) {
+                if (stored < 100) {
                     return 560;
                 }
-                return aInt;
+                return stored;
             }
             set {
                 this.SetValue("MainWindowHeight", value);
