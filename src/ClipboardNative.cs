@@ -42,8 +42,7 @@ namespace PasGen
             if (window == null)
                 return IntPtr.Zero;
 
-            var helper = new WindowInteropHelper(window);
-            return helper.Handle;
+            return new WindowInteropHelper(window).Handle;
         }
 
         public static bool CopyTextToClipboard(string text, Window wndOwner = null)
@@ -73,7 +72,7 @@ namespace PasGen
                 // exception gives false.
                 return rtnval != IntPtr.Zero;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
